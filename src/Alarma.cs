@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class Alarma : MonoBehaviour
+{
+public static bool contando=false;
+public static bool halarma=false;
+public Camera cameraradar;
+public AudioClip music1;
+public AudioClip music2;
+public GameObject soldadorefuerzo;
+public GameObject aparicion;
+public float numerorefuerzo;
+public static int tiempoalarma;
+public GUIStyle alarmastyle;
+
+public void Awake(){
+halarma=false;
+}
+
+public void Update() {
+bool bo=true;
+if(tiempoalarma<=0){
+contando=false;
+Alarma.halarma=false;
+}
+if(contadorvidas.toques<=0)Alarma.halarma=false;
+if(halarma==bo){
+StartCoroutine(contandofunction());
+cameraradar.active=false;
+
+if(audio.clip==music1){
+audio.Stop();
+audio.clip=music2;
+audio.Play();
+if(numerorefuerzo <= 1){
+Instantiate(soldadorefuerzo,aparicion.transform.position,soldadorefuerzo.transform.rotation);
+numerorefuerzo=numerorefuerzo+1;
+}
+}
+}
+else{
+contando=false;
+cameraradar.active=true;
+audio.clip=music1;
+}
+}
+
+public IEnumerator contandofunction() {
+bool boola=true;
+if(halarma==boola && !Alarma.contando){
+Alarma.contando=true;
+yield return new WaitForSeconds(1);
+if(!CODEC.codecbutton)tiempoalarma=tiempoalarma-1;
+Alarma.contando=false;
+}
+}
+
+public void OnGUI(){
+bool boom=true;
+if(Alarma.halarma==boom){
+GUI.Box(new Rect(Screen.width-100, 0, 100, 50), "ALARMA:   "+tiempoalarma, alarmastyle);
+}
+}
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class codectrigger : MonoBehaviour {
+	public GameObject Sonido;
+	public string Texto = "BIGBOSS: COMIENZA LA OPERACION INTRUSO N313, HACE UNOS DIAS RECIVIMOS LA NOTIFICACION DE QUE UNO DE NUESTROS MEJORES HOMBRES HABIA SIDO CAPTURADO TRAS LAS LINEAS ENEMIGAS DE OUTER HEAVEN, EN SU ULTIMA TRANSMISION SE PODIAN ESCUCAR LAS PALABRAS METAL GEAR, CREEMOS QUE SE TRATA DE UN NUEVO TIPO DE ARMA QUE SE ESTA DESARROLLANDO INTEGRAMENTE EN OUTER HEAVEN, SU MISION TIENE DOS OBJECTIVOS, RESCATAR AL SOLDADO CONOCIDO COMO GRAY FOX E INVESTIGAR LA CAPAZIDAD DEL ARMA DEL GRUPO TERRORISTA, BUENA SUERTE.";
+	public float  codectiempo = 37;
+
+	
+	
+	IEnumerator OnTriggerEnter (Collider other) {
+        if(other.tag =="Player")
+		{
+			CODEC.bla = Sonido;
+			CODEC.escrito = Texto;
+			CODEC.tiempocodec = codectiempo;
+			CODEC.codecbutton = true;
+			yield return new WaitForSeconds(0.2f);
+			Destroy(this.gameObject);
+		}
+        
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public class entrascensor : MonoBehaviour {
+	public int leveln = 4;
+
+	
+	IEnumerator OnTriggerEnter (Collider other) {
+        if(other.tag =="Player")
+		{
+			AsyncOperation async = Application.LoadLevelAsync(leveln);
+			yield return async;
+			Debug.Log("Loading complete");
+		}
+        
+    }
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class nolevantar : MonoBehaviour {
+    public static  bool  ei;
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	
+	void OnTriggerEnter (Collider other) {
+		var agachado = true;
+	if(other.tag == "Player" && CameraRelativeControl.agachado == agachado)
+	{
+		ei = true;
+	}
+}	
+	void OnTriggerExit (Collider other) {
+	if(other.tag == "Player")
+	{
+		ei = false;
+	}
+}
+}
