@@ -79,11 +79,12 @@ public class Game
     private void Frame()
     {
         Input.touches.Clear();
-        Input.touches.AddRange(fingers.Values.Select(f => new Touch { fingerId = f.id, position = f.at, phase = f.phase }));
+        // A finger comes down on the stick's centre and moves to where it is held from the next frame on.
+        Input.touches.AddRange(fingers.Values.Select(f => new Touch { fingerId = f.id, position = f.phase == TouchPhase.Began ? f.centre : f.at, phase = f.phase }));
         Engine.Frame();
         foreach (var (name, finger) in fingers.ToList())
             if (finger.phase == TouchPhase.Ended) fingers.Remove(name);
-            else fingers[name] = finger with { phase = TouchPhase.Stationary };
+            else fingers[name] = finger with { phase = TouchPhase.Moved };
     }
 
     public string Screen()

@@ -89,6 +89,7 @@ public static class Levels
         pared.gameObject.SetActive(false);
 
         control.Snake = snake;
+        control.jumpSpeed = 16;
         control.projectile = balaPlayer;
         control.projectilemisil = misil;
         control.pistola = pistola;
@@ -312,6 +313,7 @@ public static class Levels
     static T Radio<T>(T trigger, GameObject sound) where T : MonoBehaviour
     {
         trigger.GetType().GetField("Sonido").SetValue(trigger, sound);
+        trigger.GetType().GetField("Texto").SetValue(trigger, trigger.name + ".Texto");
         return Fill(trigger);
     }
 

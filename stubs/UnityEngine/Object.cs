@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public class Object
     {
-        public string name;
+        public virtual string name { get; set; }
         internal bool destroyed;
 
         // `if (obj)` is false for a missing or destroyed object, as in the engine.
@@ -107,6 +107,7 @@ namespace UnityEngine
     {
         public GameObject gameObject;
         public Transform transform => gameObject.transform;
+        public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public bool active { get => gameObject.active; set => gameObject.active = value; }
         public Component GetComponent(Type type) => gameObject.GetComponent(type);
