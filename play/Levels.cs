@@ -190,7 +190,7 @@ public static class Levels
         sight.enemyhijo = enemy1.enemy;
         var choke = Zone("Enemy1Choke", 30, 18.5f, enemy1.gameObject, 2).AddComponent<ahorcar>();
         choke.Snake = snake;
-        choke.ahorcaposicion = Obj("Enemy1ChokePosition", 30, 19.2f, enemy1.gameObject).transform;
+        choke.ahorcaposicion = Obj("Enemy1ChokePosition", 30, 18.4f, enemy1.gameObject).transform;
         choke.Enemy = enemy1.gameObject;
         choke.PunchJoystick = punch;
         var aimShoot = Zone("Enemy1AimShoot", 30, 16, enemy1.gameObject).AddComponent<mirasoldadodisparo>();
