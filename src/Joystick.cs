@@ -43,6 +43,10 @@ public class Joystick : MonoBehaviour
 	void Update () {
 		sinceLift += Time.deltaTime;
 		if (finger == -1 && sinceLift > tapTime) tapCount = 0;
+		// A finger that lifted while this object was inactive is let go.
+		bool held = false;
+		for (int i = 0; i < Input.touchCount; i++) held |= Input.GetTouch(i).fingerId == finger;
+		if (!held) LetGo();
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			Touch touch = Input.GetTouch(i);
