@@ -237,11 +237,10 @@ public static class Levels
         hug.SHOOTJoystick = shoot;
         Obj("CameraSpot", 20, -10, level, y: 2).AddComponent<camerapare>().camaraplayer = cameraTercera;
         Zone("LowCeiling", 35, -15).AddComponent<nolevantar>();
-        Zone("CrosshairZone", 50, -15).AddComponent<TOKARACTIVAR>().puntodemira = crosshair;
-        var mask = Obj("Mask", 0, 0, hud);
-        Gui(mask, 0, 0, 1200, 600);
-        mask.SetActive(false);
-        Zone("MaskZone", 60, -15).AddComponent<TOKARACTIVAR1>().maskplayer = mask;
+        // The menu hides its own crosshair every frame while the pistol or the AK-47 is chosen, so this
+        // zone shows a crosshair of its own.
+        Zone("CrosshairZone", 50, -15).AddComponent<TOKARACTIVAR>().puntodemira = Hidden("ZoneCrosshair", hud);
+        Zone("MaskZone", 60, -15).AddComponent<TOKARACTIVAR1>().maskplayer = Hidden("Mask", hud);
         Zone("DragZone", 70, -15).AddComponent<triguerarrastra>();
         Obj("CrouchAtStart", 0, -30, level).AddComponent<agachadoalprincipio>();
         var timed = Model("TimedSign", 10, -30);
@@ -260,6 +259,14 @@ public static class Levels
         var o = new GameObject(name) { tag = tag };
         o.transform.position = new Vector3(x, y, z);
         if (parent) o.transform.parent = parent.transform;
+        return o;
+    }
+
+    static GameObject Hidden(string name, GameObject parent)
+    {
+        var o = Obj(name, 0, 0, parent);
+        Gui(o, 0, 0, 1200, 600);
+        o.SetActive(false);
         return o;
     }
 

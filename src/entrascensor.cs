@@ -9,6 +9,7 @@ public class entrascensor : MonoBehaviour {
 	IEnumerator OnTriggerEnter (Collider other) {
         if(other.tag =="Player")
 		{
+			if(PlayerPrefs.GetInt("LastLevel") < leveln) PlayerPrefs.SetInt("LastLevel", leveln);
 			AsyncOperation async = Application.LoadLevelAsync(leveln);
 			yield return async;
 			Debug.Log("Loading complete");
