@@ -154,10 +154,8 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public class AsyncOperation
-    {
-        public bool isDone => true;
-    }
+    // Loads at the end of the frame, so a coroutine that waits for it goes on at once.
+    public class AsyncOperation { }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
