@@ -10,8 +10,7 @@ using UnityEngine;
 public static class Levels
 {
     static GameObject level, snake;
-    static Joystick move, rotate, shoot, punch, jump;
-    static Rigidbody culata, balaenemy;
+    static Rigidbody culata;
     static GameObject refuerzo, aparicion, regalo;
 
     public static void Build(int n)
@@ -62,12 +61,12 @@ public static class Levels
         // Prefabs: kept out of the scene, only cloned.
         var balaPlayer = Projectile("BalaPlayer", "balaPlayer", 2);
         var misil = Projectile("Misil", "balaPlayer", 3);
-        balaenemy = Projectile("BalaEnemy", "balaenemy", 2);
+        var balaenemy = Projectile("BalaEnemy", "balaenemy", 2);
         culata = Projectile("Culata", "culata", 0.3f);
         regalo = Zone("Regalo", 0, 0, null, 2);
         Fill(regalo.AddComponent<cajabalasrations>());
         aparicion = Obj("Aparicion", 0, 60, level);
-        refuerzo = null;
+        refuerzo = null; // the reinforcement sends one like itself
         refuerzo = Enemy("Refuerzo", 0, 0, null).gameObject;
         foreach (var prefab in new[] { balaPlayer.gameObject, misil.gameObject, balaenemy.gameObject, culata.gameObject, regalo, refuerzo })
         {
@@ -77,13 +76,13 @@ public static class Levels
 
         // The sticks: the controls that the radio hides, and the wall-hug stick apart.
         var controls = Obj("Controls", 0, 0, level);
-        move = Stick("move", 40, 40, controls);
+        var move = Stick("move", 40, 40, controls);
         var fpMove = Stick("fpmove", 160, 40, controls);
-        jump = Stick("jump", 800, 40, controls);
-        punch = Stick("punch", 920, 40, controls);
-        rotate = Stick("rotate", 1040, 40, controls);
+        var jump = Stick("jump", 800, 40, controls);
+        var punch = Stick("punch", 920, 40, controls);
+        var rotate = Stick("rotate", 1040, 40, controls);
         var fpRotate = Stick("fprotate", 1040, 160, controls);
-        shoot = Stick("shoot", 920, 160, controls);
+        var shoot = Stick("shoot", 920, 160, controls);
         var view = Stick("view", 800, 160, controls);
         var pared = Stick("pared", 680, 40, level);
         pared.gameObject.SetActive(false);
