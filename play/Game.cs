@@ -59,14 +59,14 @@ public class Game
 
     private void Hold(string joystick, float dx, float dy)
     {
+        GameObject stick = Engine.objects.First(o => o.name == joystick);
         if (!fingers.TryGetValue(joystick, out var finger))
         {
-            GameObject stick = Engine.objects.First(o => o.name == joystick);
             Rect rest = stick.guiTexture.pixelInset;
             finger = (nextFinger++, new Vector2(rest.x + rest.width / 2, rest.y + rest.height / 2), default, TouchPhase.Began);
         }
         else finger.phase = TouchPhase.Moved;
-        float reach = Engine.objects.First(o => o.name == joystick).GetComponent<Joystick>().reach;
+        float reach = stick.GetComponent<Joystick>().reach;
         finger.at = new Vector2(finger.centre.x + dx * reach, finger.centre.y + dy * reach);
         fingers[joystick] = finger;
     }

@@ -116,12 +116,8 @@ public static class Levels
 
         // The HUD: weapons and items menu, lives, alarm, radio.
         var hud = Obj("HUD", 0, 0, level);
-        var crosshair = Obj("Crosshair", 0, 0, hud);
-        Gui(crosshair, 560, 260, 80, 80);
-        crosshair.SetActive(false);
-        var overlay = Obj("Overlay", 0, 0, hud);
-        Gui(overlay, 0, 0, 1200, 600);
-        overlay.SetActive(false);
+        var crosshair = Hidden("Crosshair", hud, 560, 260, 80, 80);
+        var overlay = Hidden("Overlay", hud);
         var menu = Fill(hud.AddComponent<menu>());
         menu.cameratercera = cameraTercera;
         menu.cameraprimera = cameraPrimera;
@@ -146,9 +142,7 @@ public static class Levels
         var radio = Obj("Radio", 0, 0, level);
         var codec = Fill(radio.AddComponent<CODEC>());
         codec.ControlPlayer = controls;
-        codec.codec = Obj("RadioScreen", 0, 0, radio);
-        Gui(codec.codec, 100, 100, 1000, 400);
-        codec.codec.SetActive(false);
+        codec.codec = Hidden("RadioScreen", radio, 100, 100, 1000, 400);
         codec.puntodemira = crosshair;
         var radioSound = Obj("RadioSound", 0, 0, radio);
         Sound(radioSound, "Sonido");
@@ -171,9 +165,7 @@ public static class Levels
         Zone("ElectricFloor", -15, 15, size: 4).AddComponent<electroficado>().snake = snake;
         Radio(Zone("RadioCall", 0, 15).AddComponent<codectrigger>(), radioSound);
         var call = Radio(Zone("RadioRing", 15, 15).AddComponent<codectriggerLLAMADA>(), radioSound);
-        call.callcodec = Obj("CallIcon", 0, 0, hud);
-        Gui(call.callcodec, 1100, 400, 80, 80);
-        call.callcodec.SetActive(false);
+        call.callcodec = Hidden("CallIcon", hud, 1100, 400, 80, 80);
         Radio(Zone("RadioStart", 0, 0, size: 4).AddComponent<codectriggernodestroy>(), radioSound);
 
         var enemy1 = Enemy("Enemy1", 30, 20, level);
@@ -261,10 +253,11 @@ public static class Levels
         return o;
     }
 
-    static GameObject Hidden(string name, GameObject parent)
+    // An inactive object with a GUITexture, full screen unless a rect is given.
+    static GameObject Hidden(string name, GameObject parent, float x = 0, float y = 0, float w = 1200, float h = 600)
     {
         var o = Obj(name, 0, 0, parent);
-        Gui(o, 0, 0, 1200, 600);
+        Gui(o, x, y, w, h);
         o.SetActive(false);
         return o;
     }
