@@ -96,6 +96,10 @@ public class Game
         foreach (GameObject o in shown)
             if (o.guiTexture && o.guiTexture.enabled) screen.AppendLine($"gui {o.name}: {o.guiTexture.texture?.name}");
         foreach (GameObject o in shown)
+            if (o.GetComponent<Camera>() is { enabled: true }) screen.AppendLine($"camera {o.name} {o.transform.position}");
+        foreach (GameObject o in shown)
+            if (o.renderer is { enabled: false }) screen.AppendLine($"hidden {o.name}");
+        foreach (GameObject o in shown)
             if (o.animation || o.tag == "Player" || o.tag == "Enemy")
                 screen.AppendLine($"{o.name} {o.transform.position} {(o.animation ? o.animation.playing : "")}".TrimEnd());
         foreach (string line in Engine.log) screen.AppendLine(line);

@@ -19,10 +19,10 @@ public class CameraTests
         Game game = Run.Start(1);
         Transform snake = Run.Put("Snake", 0, -10);
         var firstPerson = snake.GetComponent<FirstPersonControl>();
-        game.Do("tap view\nframes 40");
+        string screen = game.Do("tap view\nframes 40");
         Assert.True(ZoomCamera.primera);
         Assert.True(firstPerson.enabled);
-        Assert.Equal(Run.Find("FirstPersonAnchor").transform.position.ToString(), Run.Find("ThirdPersonCamera").transform.position.ToString());
+        Assert.Contains($"camera ThirdPersonCamera {Run.Find("FirstPersonAnchor").transform.position}", screen);
         game.Do("hold fpmove 0 1\nframes 61\nrelease fpmove");
         Assert.InRange(snake.position.z, -5.5f, -4.5f);
 

@@ -24,18 +24,16 @@ public class DamageTests
         Assert.Contains("Snake (45.0, 0.0, 20.8) levanta", game.Command("frames 90"));
         game.Command("frames 50");
         Assert.True(CameraRelativeControl.inmune);
-        Renderer model = Run.Find("SnakeModel").renderer;
         bool hidden = false, shown = false;
         for (int i = 0; i < 20; i++)
         {
-            game.Command("frames 1");
-            hidden |= !model.enabled;
-            shown |= model.enabled;
+            bool now = game.Command("frames 1").Contains("hidden SnakeModel");
+            hidden |= now;
+            shown |= !now;
         }
         Assert.True(hidden && shown);
-        game.Command("frames 120");
+        Assert.DoesNotContain("hidden SnakeModel", game.Command("frames 120"));
         Assert.False(CameraRelativeControl.inmune);
-        Assert.True(model.enabled);
     }
 
     [Fact]

@@ -63,7 +63,7 @@ public class EnemyTests
         Assert.True(Vector3.Angle(Run.Find("Enemy1").transform.forward, new Vector3(4, 0, 6)) < 1);
         Assert.Contains("sound music2", screen);
         Assert.Contains("made Refuerzo(Clone)", screen);
-        Assert.False(Run.Find("RadarCamera").active);
+        Assert.DoesNotContain("camera RadarCamera", screen);
         screen = game.Command("frames 110");
         Assert.Equal(3, screen.Split("made BalaEnemy(Clone)").Length - 1);
         Assert.Contains("Enemy1Model (30.0, 0.0, 20.0) shoot", screen);
@@ -85,8 +85,9 @@ public class EnemyTests
             CODEC.codecbutton = false;
             game.Command("frames 62");
             Assert.InRange(Alarma.tiempoalarma, 0, 1);
-            Assert.DoesNotContain("ALARMA", game.Command("frames 125"));
-            Assert.True(Run.Find("RadarCamera").active);
+            string screen = game.Command("frames 125");
+            Assert.DoesNotContain("ALARMA", screen);
+            Assert.Contains("camera RadarCamera", screen);
         }
         Assert.Equal(2, Engine.objects.FindAll(o => o.name == "Refuerzo(Clone)").Count);
     }

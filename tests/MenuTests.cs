@@ -22,7 +22,8 @@ public class MenuTests
         Assert.Equal(3, menu.arma);
         Assert.Contains("gui Crosshair", screen);
         Assert.True(Run.Find("Snake").GetComponent<FirstPersonControl>().enabled);
-        Assert.True(Run.Find("FirstPersonCamera").GetComponent<Camera>().enabled);
+        Assert.Contains("camera FirstPersonCamera", screen);
+        Assert.DoesNotContain("camera ThirdPersonCamera", screen);
     }
 
     [Fact]

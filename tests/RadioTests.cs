@@ -10,16 +10,16 @@ public class RadioTests
         game.Command("press HELP");
         string screen = game.Command("frames 2");
         Assert.Contains("box RadioStart.Texto", screen);
+        Assert.Contains("hidden SnakeModel", screen);
         Assert.Contains("gui RadioScreen", screen);
         Assert.Contains("sound Sonido", screen);
         Assert.DoesNotContain("gui move", screen);
         Assert.True(Run.Find("RadioSound").activeInHierarchy);
-        Assert.False(Run.Find("SnakeModel").renderer.enabled);
         game.Command("press EXIT");
         screen = game.Command("frames 1");
         Assert.Contains("gui move", screen);
         Assert.DoesNotContain("RadioScreen", screen);
-        Assert.True(Run.Find("SnakeModel").renderer.enabled);
+        Assert.DoesNotContain("hidden SnakeModel", screen);
 
         Run.Put("Snake", 0, -10);
         game.Command("frames 1");
