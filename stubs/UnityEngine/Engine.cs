@@ -108,6 +108,8 @@ namespace UnityEngine
                     m.Send("Main");
                     m.Send("Start");
                 }
+            Physics.Step();
+
             foreach (MonoBehaviour m in Running().OfType<MonoBehaviour>()) if (m.enabled && m) m.Send("Update");
 
             var due = routines.Where(r => Time.time >= r.wakeAt && Time.frameCount >= r.frame).ToList();
@@ -117,8 +119,6 @@ namespace UnityEngine
             var calls = invokes.Where(i => Time.time >= i.due).ToList();
             invokes.RemoveAll(calls.Contains);
             foreach (var call in calls) if (call.owner) call.owner.Send(call.method);
-
-            Physics.Step();
 
             GUI.drawn.Clear();
             foreach (MonoBehaviour m in Running().OfType<MonoBehaviour>()) if (m.enabled && m) m.Send("OnGUI");
