@@ -16,6 +16,24 @@ public class StartTests
     }
 
     [Fact]
+    public void TheLevelsReachedAreKeptInTheFileForTheNextStart()
+    {
+        PlayerPrefs.file = System.IO.Path.GetTempFileName();
+        try
+        {
+            Game game = Run.Start(1);
+            Run.Put("Snake", -60, 15);
+            game.Command("frames 1");
+            Assert.Contains("button LEVEL 4", Run.Start(0).Command("frames 1"));
+        }
+        finally
+        {
+            System.IO.File.Delete(PlayerPrefs.file);
+            PlayerPrefs.file = null;
+        }
+    }
+
+    [Fact]
     public void TheMoveStickWalksOrRunsTheCameraWayAndReleaseIdles()
     {
         Game game = Run.Start(1);

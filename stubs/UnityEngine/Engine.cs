@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace UnityEngine
@@ -20,12 +21,12 @@ namespace UnityEngine
         internal static void LogException(MonoBehaviour where, string message, Exception e) =>
             Log($"exception in {where.GetType().Name}.{message}: {e.GetType().Name}: {e.Message}");
 
-        // A fresh start of the program: no scene, no stored values, time at zero.
+        // A fresh start of the program: no scene, the stored values that the file holds, time at zero.
         public static void Reset()
         {
             Unload();
             log.Clear();
-            PlayerPrefs.values.Clear();
+            PlayerPrefs.Load();
             GUI.drawn.Clear();
             Gizmos.drawn.Clear();
             Input.touches.Clear();
@@ -196,9 +197,27 @@ namespace UnityEngine
 
     public static class PlayerPrefs
     {
-        internal static readonly Dictionary<string, int> values = new Dictionary<string, int>();
+        // Where the values are kept between runs, one "key=value" a line, when the host names a file.
+        public static string file;
+        private static readonly Dictionary<string, int> values = new Dictionary<string, int>();
         public static int GetInt(string key) => values.TryGetValue(key, out int v) ? v : 0;
-        public static void SetInt(string key, int value) => values[key] = value;
+
+        public static void SetInt(string key, int value)
+        {
+            values[key] = value;
+            if (file != null) File.WriteAllLines(file, values.Select(v => v.Key + "=" + v.Value));
+        }
+
+        internal static void Load()
+        {
+            values.Clear();
+            if (file == null || !File.Exists(file)) return;
+            foreach (string line in File.ReadAllLines(file))
+            {
+                int at = line.LastIndexOf('=');
+                values[line.Substring(0, at)] = int.Parse(line.Substring(at + 1));
+            }
+        }
     }
 
     public static class Debug
