@@ -21,45 +21,55 @@ public class Game
         Engine.LoadLevel(level);
     }
 
+    private const string Commands = "commands: frames N, hold JOY DX DY, release JOY, tap JOY, press LABEL\n";
+
     public string Command(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         float Number(int i) => float.Parse(words[i], CultureInfo.InvariantCulture);
-        switch (words.FirstOrDefault())
+        // A line that cannot be read fails before it changes the game; scripts' exceptions are logged in the frame.
+        try
         {
-            case "frames":
-                for (int i = 0; i < Number(1); i++) Frame();
-                break;
-            case "hold":
-                Hold(words[1], Number(2), Number(3));
-                break;
-            case "release":
-                Release(words[1]);
-                break;
-            case "tap":
-                Hold(words[1], 0, 0);
-                Frame();
-                Release(words[1]);
-                Frame();
-                break;
-            case "press":
-                string label = line.Trim().Substring(6);
-                var button = GUI.drawn.FirstOrDefault(d => d.kind == "button" && d.text.StartsWith(label));
-                if (button.text == null) return "no button " + label + "\n";
-                var at = new Vector2(button.rect.x + button.rect.width / 2, UnityEngine.Screen.height - button.rect.y - button.rect.height / 2);
-                fingers["press"] = (nextFinger++, at, at, TouchPhase.Began);
-                Frame();
-                Release("press");
-                break;
-            default:
-                return "commands: frames N, hold JOY DX DY, release JOY, tap JOY, press LABEL\n";
+            switch (words.FirstOrDefault())
+            {
+                case "frames":
+                    for (int i = 0; i < Number(1); i++) Frame();
+                    break;
+                case "hold":
+                    Hold(words[1], Number(2), Number(3));
+                    break;
+                case "release":
+                    Release(words[1]);
+                    break;
+                case "tap":
+                    Hold(words[1], 0, 0);
+                    Frame();
+                    Release(words[1]);
+                    Frame();
+                    break;
+                case "press":
+                    string label = line.Trim().Substring(6);
+                    var button = GUI.drawn.FirstOrDefault(d => d.kind == "button" && d.text.StartsWith(label));
+                    if (button.text == null) return "no button " + label + "\n";
+                    var at = new Vector2(button.rect.x + button.rect.width / 2, UnityEngine.Screen.height - button.rect.y - button.rect.height / 2);
+                    fingers["press"] = (nextFinger++, at, at, TouchPhase.Began);
+                    Frame();
+                    Release("press");
+                    break;
+                default:
+                    return Commands;
+            }
+        }
+        catch (Exception e) when (e is FormatException or IndexOutOfRangeException or ArgumentOutOfRangeException or InvalidOperationException)
+        {
+            return Commands;
         }
         return Screen();
     }
 
     private void Hold(string joystick, float dx, float dy)
     {
-        GameObject stick = Engine.objects.First(o => o.name == joystick);
+        GameObject stick = Engine.objects.First(o => o.name == joystick && o.GetComponent<Joystick>());
         if (!fingers.TryGetValue(joystick, out var finger))
         {
             Rect rest = stick.guiTexture.pixelInset;

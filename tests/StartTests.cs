@@ -34,6 +34,15 @@ public class StartTests
     }
 
     [Fact]
+    public void ALineThatCannotBeReadPrintsTheCommandsAndTheGameGoesOn()
+    {
+        Game game = Run.Start(1);
+        foreach (string line in new[] { "hold nothing 1 0", "frames x", "tap", "press" })
+            Assert.StartsWith("commands:", game.Command(line));
+        Assert.Contains("frame 3 ", game.Command("frames 1"));
+    }
+
+    [Fact]
     public void TheMoveStickWalksOrRunsTheCameraWayAndReleaseIdles()
     {
         Game game = Run.Start(1);
