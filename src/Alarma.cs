@@ -43,7 +43,10 @@ numerorefuerzo=numerorefuerzo+1;
 else{
 contando=false;
 cameraradar.active=true;
+if(audio.clip!=music1){
 audio.clip=music1;
+audio.Play();
+}
 }
 }
 

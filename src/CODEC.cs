@@ -55,6 +55,7 @@ if(codecbutton == too){
     if (GUI.Button(new Rect(0, 0, 120, 80), "EXIT",CodecEXITStyle)){
     bla1cuenta=false;
     codecbutton = false;
+    StopAllCoroutines();
     }
 }
 

@@ -386,6 +386,7 @@ if(CameraRelativeControl.agachado==false){
   }
    else{
       Snake.animation.Play("dieagachado",PlayMode.StopAll);
+      contadorvidas.toques=contadorvidas.toques-1;
    }
        yield return new WaitForSeconds(0.8f);
        StartCoroutine(inmunefunction());

@@ -40,5 +40,6 @@ disparoact=false;
      	}
      	else disparoact=false;
 }
+else disparoact=false;
 }
 }

@@ -61,7 +61,7 @@ public class Vision2 : UnityEngine.MonoBehaviour
                     
                     // puededisparar allows only one burst at a time; only the end of disparo sets
                     // it back to true.
-                    if(contadorvidas.toques > 0 && puededisparar == true && Alarma.halarma == true)
+                    if(contadorvidas.toques > 0 && puededisparar == true && Alarma.halarma == true && CODEC.codecbutton == false)
                     {
                         
                         StartCoroutine( disparo());

@@ -13,7 +13,7 @@ public class camerapare : MonoBehaviour {
 		var pared = true;
 		if(CameraRelativeControl.pared == pared)
 		{
-			if(camaractivabol == false && Alarma.halarma == false)
+			if(Alarma.halarma == false)
 			{
 				camaractivabol = true;
 				acercamara();

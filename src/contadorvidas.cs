@@ -8,6 +8,7 @@ public class contadorvidas : MonoBehaviour {
 	public GameObject gameover;
 	public GameObject CODEC;
 	public GameObject Snake;
+	private bool muriendo;
 	// Use this for initialization
 	void Awake () {
 		toques = 20;
@@ -22,7 +23,11 @@ public class contadorvidas : MonoBehaviour {
 			CameraRelativeControl.stop = true;
 			Alarma.halarma = false;
 			CODEC.SetActiveRecursively(false);
-			StartCoroutine(Muerte());
+			if(!muriendo)
+			{
+				muriendo = true;
+				StartCoroutine(Muerte());
+			}
 		}
 	}
 	IEnumerator Muerte(){

@@ -19,6 +19,7 @@ public class electroficado : MonoBehaviour {
 		{
 			CameraRelativeControl.elec = false;
 			electro = false;
+			StopAllCoroutines();
 		}
 		
 	}

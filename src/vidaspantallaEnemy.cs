@@ -66,10 +66,9 @@ public class vidaspantallaEnemy : MonoBehaviour
 	{
 		seguir h = ( seguir )Enemy.GetComponent( typeof( seguir ) );
 		float b = h.vida;
-		// With 3 starting health, 3 gives 20 and 0 gives 0. Values such as 13.33 match no branch
-		// and keep the previous texture.
+		// With 3 starting health, 3 gives 20, 2 gives 13.33, shown as 13, and 0 gives 0.
 		float c = b / VidaOrigen * 20;
-		float x = c;
+		float x = Mathf.Round( c );
 		// A VidaOrigen of zero makes the ratio infinite or NaN, so no texture is chosen.
 		if ( x == 20 )
 		{

@@ -53,6 +53,9 @@ public class CameraTests
         Assert.Contains("Snake (20.0, 0.0, -15.0) pared", screen);
         Assert.True(Vector3.Angle(snake.forward, -Vector3.forward) < 1);
         Assert.True(Vector3.Distance(camera.position, Run.Find("CameraSpot").transform.position) < before);
+        game.Command("frames 60");
+        Assert.True(Vector3.Distance(camera.position, Run.Find("CameraSpot").transform.position) < 0.01f);
+        Assert.True(Vector3.Angle(camera.forward, Run.Find("CameraSpot").transform.forward) < 1);
         game.Do("hold move 1 0\nframes 2");
         Assert.False(CameraRelativeControl.pared);
         game.Do("release move\nframes 2\ntap pared\nframes 2");

@@ -15,7 +15,7 @@ public class EnemyTests
         Assert.Contains("Enemy1Model (30.0, 0.0, 20.0) die1", screen);
         Assert.Contains("sound punetazosound", screen);
         Assert.Equal(2, enemy.vida);
-        Assert.Contains("gui Enemy1Health: numero20", screen);
+        Assert.Contains("gui Enemy1Health: numero13", screen);
         screen = game.Do("hold shoot 0 0\nframes 40\nrelease shoot\nframes 30");
         Assert.Equal(0, enemy.vida);
         Assert.Contains("Enemy1Model (30.0, 0.0, 20.0) die2", screen);
@@ -67,6 +67,10 @@ public class EnemyTests
         screen = game.Command("frames 110");
         Assert.Equal(3, screen.Split("made BalaEnemy(Clone)").Length - 1);
         Assert.Contains("Enemy1Model (30.0, 0.0, 20.0) shoot", screen);
+        CODEC.codecbutton = true;
+        game.Command("frames 200");
+        CODEC.codecbutton = false;
+        Assert.Equal(3, game.Command("frames 110").Split("made BalaEnemy(Clone)").Length - 1);
     }
 
     [Fact]
@@ -88,6 +92,7 @@ public class EnemyTests
             string screen = game.Command("frames 125");
             Assert.DoesNotContain("ALARMA", screen);
             Assert.Contains("camera RadarCamera", screen);
+            Assert.Contains("sound music1", screen);
         }
         Assert.Equal(2, Engine.objects.FindAll(o => o.name == "Refuerzo(Clone)").Count);
     }
@@ -118,6 +123,9 @@ public class EnemyTests
         Assert.Contains("made BalaEnemy(Clone)", screen);
 
         Run.Put("Snake", 63, 21);
+        CODEC.codecbutton = true;
+        game.Command("frames 160");
+        CODEC.codecbutton = false;
         screen = game.Command("frames 90");
         Assert.Contains("Enemy3Model (60.0, 0.0, 17.0) shoot", screen);
     }

@@ -61,6 +61,7 @@ namespace UnityEngine
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator routine) => Resume((owner, routine, 0, 0));
+        internal static void StopCoroutines(MonoBehaviour owner) => routines.RemoveAll(r => r.owner == owner);
 
         private static void Resume((MonoBehaviour owner, IEnumerator routine, float, int) r)
         {

@@ -103,6 +103,7 @@ namespace UnityEngine
         public const float Rad2Deg = 180 / MathF.PI;
         public static float Abs(float f) => Math.Abs(f);
         public static float Clamp(float value, float min, float max) => Math.Clamp(value, min, max);
+        public static float Round(float f) => MathF.Round(f);
         // A critically damped spring toward target that takes about smoothTime to arrive.
         public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
         {
