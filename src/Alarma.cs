@@ -20,13 +20,12 @@ halarma=false;
 }
 
 public void Update() {
-bool bo=true;
 if(tiempoalarma<=0){
 contando=false;
 Alarma.halarma=false;
 }
 if(contadorvidas.toques<=0)Alarma.halarma=false;
-if(halarma==bo){
+if(halarma==true){
 StartCoroutine(contandofunction());
 cameraradar.active=false;
 
@@ -51,8 +50,7 @@ audio.Play();
 }
 
 public IEnumerator contandofunction() {
-bool boola=true;
-if(halarma==boola && !Alarma.contando){
+if(halarma==true && !Alarma.contando){
 Alarma.contando=true;
 yield return new WaitForSeconds(1);
 if(!CODEC.codecbutton)tiempoalarma=tiempoalarma-1;
@@ -61,8 +59,7 @@ Alarma.contando=false;
 }
 
 public void OnGUI(){
-bool boom=true;
-if(Alarma.halarma==boom){
+if(Alarma.halarma==true){
 GUI.Box(new Rect(Screen.width-100, 0, 100, 50), "ALARMA:   "+tiempoalarma, alarmastyle);
 }
 }

@@ -21,8 +21,7 @@ public GameObject puntodemira;
 public static GameObject bla;
 
 public void Update() {
-bool boo=true;
-if(codecbutton == boo){
+if(codecbutton == true){
 if(menu.arma==3){
 puntodemira.active=false;
 menu.arma=1;
@@ -43,13 +42,12 @@ bla.SetActiveRecursively(false);
 }
 
 public void OnGUI() {
-bool too=true;
 int width = Screen.width;
 int height = Screen.height;
 int d = width/7;
 int g = height/10;
 
-if(codecbutton == too){
+if(codecbutton == true){
     GUI.Box(new Rect(d*1, g*9, d*5, g), escrito, CodecStyle );
 
     if (GUI.Button(new Rect(0, 0, 120, 80), "EXIT",CodecEXITStyle)){
@@ -67,8 +65,7 @@ if(codecbutton==false){
 }
 
 public IEnumerator bla1funcion() {
-bool bla1=true;
-if(codecbutton == bla1){
+if(codecbutton == true){
 bla.SetActiveRecursively(true);
 yield return new WaitForSeconds(tiempocodec);
 bla1cuenta=false;

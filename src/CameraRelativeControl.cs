@@ -72,21 +72,19 @@ public float tamanopixel;
 public Transform pistolaagachado;
 
 public void Awake() {
-bool goo=true;
 elec=false;
 stop=false;
 pared=false;
 primerapersona=false;
 Alarma.halarma=false;
  myTransform =transform;
- if(agachadoalprincipio==goo && agachado==false)StartCoroutine(seagacha());
+ if(agachadoalprincipio==true && agachado==false)StartCoroutine(seagacha());
 
 }
 
 public void Start() {
-bool foo=true;
 
-if(agachadoalprincipio==foo && agachado==false)StartCoroutine(seagacha());
+if(agachadoalprincipio==true && agachado==false)StartCoroutine(seagacha());
 
 pegando=false;
 
@@ -116,7 +114,6 @@ public void OnEndGame() {
 }
 
 public void Update () {
-bool la=true;
 if(contadorvidas.toques<=0)OnEndGame();
 
 if(moveJoystick.IsFingerDown()==false){
@@ -129,7 +126,7 @@ pixelposYmas=pixelposY+tamanopixel;
 pixelposYmenos=pixelposY-tamanopixel;
 }
   controller = GetComponent<CharacterController>();
-  if(agachado==la){
+  if(agachado==true){
   if(menu.arma==3)menu.arma=1;
   if(menu.item==2)menu.item=1;
 controller.height=1;
@@ -148,7 +145,7 @@ speed=10;
 
 	if(!CODEC.codecbutton){
 
-	if(CameraRelativeControl.pared==la && CameraRelativeControl.stop==false && CameraRelativeControl.pegando==false && disparando== false && CameraRelativeControl.agachado==false && !Alarma.halarma)Snake.animation.Play("pared",PlayMode.StopAll);
+	if(CameraRelativeControl.pared==true && CameraRelativeControl.stop==false && CameraRelativeControl.pegando==false && disparando== false && CameraRelativeControl.agachado==false && !Alarma.halarma)Snake.animation.Play("pared",PlayMode.StopAll);
 
     Vector3 forward = cameraTransform.TransformDirection(new Vector3(moveJoystick.position.x,0,moveJoystick.position.y));
     forward.y = 0;
@@ -179,9 +176,9 @@ if(character.isGrounded)
          }
 
           if(moveJoystick.IsFingerDown()==false && disparando==false && pegando==false && stop==false && pared==false && rodar==false){
-          if(menu.box==la) Snake.animation.Play("boxidle",PlayMode.StopAll);
+          if(menu.box==true) Snake.animation.Play("boxidle",PlayMode.StopAll);
            else{
-            if(agachado == la) Snake.animation.Play("idleagachado",PlayMode.StopAll);
+            if(agachado == true) Snake.animation.Play("idleagachado",PlayMode.StopAll);
               else{
                 if(elec==false) Snake.animation.Play("idle",PlayMode.StopAll);
                 if(elec==true) Snake.animation.Play("elec",PlayMode.StopAll);
@@ -197,7 +194,7 @@ if(character.isGrounded)
          }
 
 
-          if(PunchJoystick.IsFingerDown()==true && ahorca==la && disparando==false && pegando==false && stop==false && agachado==false && pared==false)
+          if(PunchJoystick.IsFingerDown()==true && ahorca==true && disparando==false && pegando==false && stop==false && agachado==false && pared==false)
          {
          menu.box=false;
          StartCoroutine(ahorcafunction());
@@ -206,9 +203,9 @@ if(character.isGrounded)
 
 
          if(moveJoystick.IsFingerDown()==true && disparando==false && stop==false && pegando==false && rodar==false && CODEC.codecbutton==false){
-           if(menu.box==la) Snake.animation.Play("boxwalk",PlayMode.StopAll);
+           if(menu.box==true) Snake.animation.Play("boxwalk",PlayMode.StopAll);
            else{
-            if(agachado == la) Snake.animation.Play("runagachado",PlayMode.StopAll);
+            if(agachado == true) Snake.animation.Play("runagachado",PlayMode.StopAll);
               else{
           if((moveJoystick.guiTexture.pixelInset.x < pixelposXmenos) || (moveJoystick.guiTexture.pixelInset.x > pixelposXmas) || (moveJoystick.guiTexture.pixelInset.y < pixelposYmenos) || (moveJoystick.guiTexture.pixelInset.y > pixelposYmas))
           Snake.animation.Play("run",PlayMode.StopAll);
@@ -317,15 +314,14 @@ if(character.isGrounded)
 }
 
 public IEnumerator disparandofunction() {
-bool boz=true;
 if(menu.balaspistola > 0){
-if(agachado==boz)Snake.animation.Play("agachadoShoot",PlayMode.StopAll);
+if(agachado==true)Snake.animation.Play("agachadoShoot",PlayMode.StopAll);
 else Snake.animation.Play("Shoot",PlayMode.StopAll);
 AudioSource.PlayClipAtPoint(disparosupresorsound, transform.position);
 }
 else{
 AudioSource.PlayClipAtPoint(nodisparosound, transform.position);
-             if(agachado==boz) Snake.animation.Play("agachadoShootsin",PlayMode.StopAll);
+             if(agachado==true) Snake.animation.Play("agachadoShootsin",PlayMode.StopAll);
              else Snake.animation.Play("shootsin",PlayMode.StopAll);
 }
 yield return new WaitForSeconds(0.5f);
@@ -333,9 +329,8 @@ disparando=false;
 }
 
 public IEnumerator disparandometralletafunction() {
-bool boby=true;
 if(menu.balasmetralleta>0){
-if(agachado==boby){
+if(agachado==true){
 AudioSource.PlayClipAtPoint(disparosound, transform.position);
 Snake.animation.Play("agachadoMetralleta",PlayMode.StopAll);
 }
@@ -432,8 +427,7 @@ rodar=false;
 }
 
 public IEnumerator seagacha() {
-bool boob=true;
-if(agachado == boob){
+if(agachado == true){
 CameraRelativeControl.stop=true;
 Snake.animation.Play("selevanta",PlayMode.StopAll);
 yield return new WaitForSeconds(1);

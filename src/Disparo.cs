@@ -15,8 +15,7 @@ public float tiempodisparo = 1;
  public bool puededisparar = true;
 
 public void OnTriggerStay(Collider other) {
-bool go=true;
-  if (other.tag == "Player" && contadorvidas.toques>0 && Alarma.halarma==go && puededisparar==go) {
+  if (other.tag == "Player" && contadorvidas.toques>0 && Alarma.halarma==true && puededisparar==true) {
   disparoact=true;
    StartCoroutine(disparo());
    }

@@ -14,16 +14,14 @@ public AudioClip disparosound;
 public float tiempodisparo = 1;
 
 public void OnTriggerStay(Collider other) {
-bool mo=true;
-  if (other.tag == "Player" && contadorvidas.toques>0 && Alarma.halarma==mo && CameraRelativeControl.stop==false && disparoact==false) {
+  if (other.tag == "Player" && contadorvidas.toques>0 && Alarma.halarma==true && CameraRelativeControl.stop==false && disparoact==false) {
   disparoact=true;
    StartCoroutine(disparo());
    }
 }
 
 public IEnumerator disparo() {
-bool ma=true;
-if(!CODEC.codecbutton && disparoact==ma){
+if(!CODEC.codecbutton && disparoact==true){
 yield return new WaitForSeconds(tiempodisparo);
 if(CameraRelativeControl.stop==false && CameraRelativeControl.pegando==false){
 Rigidbody clone;

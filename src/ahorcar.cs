@@ -18,9 +18,6 @@ public class ahorcar : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        // crashenemy is always true, so posicion == crashenemy simply tests posicion.
-        bool crashenemy = true;
-        
         seguir dd = ((seguir) Enemy.GetComponent(typeof(seguir)));
         // Once the enemy's vida reaches 0, which a choke itself causes, this trigger destroys
         // itself 0.2 s later.
@@ -31,7 +28,7 @@ public class ahorcar : UnityEngine.MonoBehaviour
         
         // While posicion is set, Snake is pinned every frame and another posiciontiempo starts,
         // each clearing posicion 0.1 s later.
-        if(posicion == crashenemy)
+        if(posicion == true)
         {
             Snake.transform.position = ahorcaposicion.position;
             Snake.transform.rotation = ahorcaposicion.rotation;
@@ -41,11 +38,9 @@ public class ahorcar : UnityEngine.MonoBehaviour
     
     public virtual void OnTriggerEnter(UnityEngine.Collider other)
     {
-        bool crashenemy = true;
-        
         // Acts only if the static ahorca is already true; this script sets it only in
         // OnTriggerStay.
-        if(other.tag == "Player" && PunchJoystick.IsFingerDown() && CameraRelativeControl.ahorca == crashenemy)
+        if(other.tag == "Player" && PunchJoystick.IsFingerDown() && CameraRelativeControl.ahorca == true)
         {
             posicion = true;
             Snake.transform.position = ahorcaposicion.position;
@@ -59,7 +54,6 @@ public class ahorcar : UnityEngine.MonoBehaviour
     
     public virtual void OnTriggerStay(UnityEngine.Collider other)
     {
-        bool crashenemy = true;
         
         if(other.tag == "Player")
         {
@@ -67,7 +61,7 @@ public class ahorcar : UnityEngine.MonoBehaviour
             CameraRelativeControl.ahorca = true;
             
             
-            if(PunchJoystick.IsFingerDown() && CameraRelativeControl.ahorca == crashenemy)
+            if(PunchJoystick.IsFingerDown() && CameraRelativeControl.ahorca == true)
             {
                 posicion = true;
                 Snake.transform.position = ahorcaposicion.position;

@@ -17,10 +17,9 @@ public class apoyarpared : UnityEngine.MonoBehaviour
     
     public virtual void  Update ()
     {
-        bool ale = true;
         // During an alarm, while in the box or while crouched, the wall hug is cancelled and this
         // collider is disabled, so its trigger callbacks stop.
-        if (Alarma.halarma == ale || menu.box == ale || CameraRelativeControl.agachado == ale)
+        if (Alarma.halarma == true || menu.box == true || CameraRelativeControl.agachado == true)
         {
             // Reset so that an old tap does not count when the button shows again.
             PAREDJoystick.tapCount = 0; 

@@ -10,8 +10,7 @@ public class camerapare : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var pared = true;
-		if(CameraRelativeControl.pared == pared)
+		if(CameraRelativeControl.pared == true)
 		{
 			if(Alarma.halarma == false)
 			{

@@ -7,8 +7,7 @@ public class desapareceenCODEC : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var pause = true;
-	if(CODEC.codecbutton == pause)
+	if(CODEC.codecbutton == true)
 	{
 		renderer.enabled = false;
 	}

@@ -35,8 +35,7 @@ public class menu : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var pause = true;
-		if(CODEC.codecbutton == pause){
+		if(CODEC.codecbutton == true){
 		puntodemira.active = false;}
 		if(item == 3 && ration >= 1 && contadorvidas.toques <= 2)
 		{
@@ -47,8 +46,6 @@ public class menu : MonoBehaviour {
 	
 	}
 	void OnGUI(){
-	
-	var activo = true;
 	
 	if(CODEC.codecbutton == false)
 	{
@@ -143,7 +140,7 @@ public class menu : MonoBehaviour {
 			CameraRelativeControl.primerapersona = false;
 			(Playerjugador.GetComponent(typeof(FirstPersonControl)) as FirstPersonControl).enabled = false;
 		}
-		if(ZoomCamera.primera == activo && arma != 3)
+		if(ZoomCamera.primera == true && arma != 3)
 		{
 			Quaternion rotacion = cameraprimera.transform.rotation;
 			rotacion.x = 0;
@@ -185,7 +182,7 @@ public class menu : MonoBehaviour {
 				pauseITEM = false;
 			}
 		}
-		if(pauseITEM == activo)
+		if(pauseITEM == true)
 		{
 		Time.timeScale = 0;
 		
@@ -246,7 +243,7 @@ public class menu : MonoBehaviour {
 			}
 		}
 		
-		if (pause == activo)
+		if (pause == true)
 		{
 		Time.timeScale = 0;
 			if (GUI.Button (new Rect (0,altura2,ancho2,altura2), "Gun Supressor  :" + balaspistola, SOCOMStyle)) {

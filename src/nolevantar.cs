@@ -11,8 +11,7 @@ public class nolevantar : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter (Collider other) {
-		var agachado = true;
-	if(other.tag == "Player" && CameraRelativeControl.agachado == agachado)
+	if(other.tag == "Player" && CameraRelativeControl.agachado == true)
 	{
 		ei = true;
 	}

@@ -10,8 +10,7 @@ public class parpadeo : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		var D = true;
-		if(CameraRelativeControl.inmune  == D)
+		if(CameraRelativeControl.inmune  == true)
 		{
 		StartCoroutine(parpadeofunction());
 		}
@@ -24,8 +23,7 @@ public class parpadeo : MonoBehaviour {
 	
 	IEnumerator parpadeofunction()
 	{
-		var D = true;
-		if(ej == D)
+		if(ej == true)
 			{
 					renderer.enabled = false;
 					yield return new WaitForSeconds (0.03f);

@@ -53,7 +53,6 @@ public class seguir : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool run2 = true;
 		// While CODEC.codecbutton is set, nothing here runs, including the death check.
 		if ( !CODEC.codecbutton )
 		{
@@ -64,13 +63,13 @@ public class seguir : MonoBehaviour
 				StartCoroutine( muriendofucntion() );
 				muriendo = true;
 			}
-			if ( atras == run2 && !stop && !muriendo )
+			if ( atras == true && !stop && !muriendo )
 			{
 				enemy.animation.Play( "atras", PlayMode.StopAll );
 			}
 			// Run and walk play only when the enemy is not retreating, frozen by stop or dying.
 			// This keeps them from overriding the hit, punch and death poses.
-			if ( Alarma.halarma == run2 && !atras && !stop && !muriendo )
+			if ( Alarma.halarma == true && !atras && !stop && !muriendo )
 			{
 				enemy.animation.Play( "run", PlayMode.StopAll );
 			}
@@ -87,7 +86,6 @@ public class seguir : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnCollisionEnter( Collision collision )
 	{
-		bool run3 = true;
 		// The vida >= 1 check stops hits from counting once death is due. Each hit freezes the
 		// enemy for 2 seconds.
 		if ( collision.transform.tag == "balaPlayer" && vida >= 1 )
@@ -138,7 +136,7 @@ public class seguir : MonoBehaviour
 				StartCoroutine( atrasfunction() );
 			}
 		}
-		if ( collision.transform.tag == "pared" && atras == run3 )
+		if ( collision.transform.tag == "pared" && atras == true )
 		{
 			atras = false;
 		}
@@ -152,13 +150,12 @@ public class seguir : MonoBehaviour
 	
 	public virtual IEnumerator muriendofucntion()
 	{
-		bool run4 = true;
 		// The rigidbody and vision are removed before the 3-second death pose.
 		stop = true;
 		AudioSource.PlayClipAtPoint( diesound, transform.position );
 		UnityEngine.Object.Destroy( rigidbody );
 		UnityEngine.Object.Destroy( vision );
-		if ( ahorcado == run4 )
+		if ( ahorcado == true )
 		{
 			enemy.animation.Play( "ahorcado", PlayMode.StopAll );
 		}
@@ -169,7 +166,7 @@ public class seguir : MonoBehaviour
 		yield return new WaitForSeconds( 3 );
 		// If the alarm is still raised, a reinforcement spawns at aparicion. Otherwise regalo
 		// drops where this enemy stood.
-		if ( Alarma.halarma == run4 )
+		if ( Alarma.halarma == true )
 		{
 			UnityEngine.Object.Instantiate( soldadorefuerzo, aparicion.transform.position, soldadorefuerzo.transform.rotation );
 		}
