@@ -39,7 +39,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 2 && UnityEngine.GUI.Button(new UnityEngine.Rect(2 * insets, insets2, insets, insets2), "LEVEL 2", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(2);
         }
@@ -47,7 +47,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 3 && UnityEngine.GUI.Button(new UnityEngine.Rect(3 * insets, insets2, insets, insets2), "LEVEL 3", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(3);
         }
@@ -55,7 +55,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 4 && UnityEngine.GUI.Button(new UnityEngine.Rect(4 * insets, insets2, insets, insets2), "LEVEL 4", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(4);
         }
@@ -64,7 +64,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 5 && UnityEngine.GUI.Button(new UnityEngine.Rect(insets, 2 * insets2, insets, insets2), "LEVEL 5", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(5);
         }
@@ -72,7 +72,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 6 && UnityEngine.GUI.Button(new UnityEngine.Rect(2 * insets, 2 * insets2, insets, insets2), "LEVEL 6", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(6);
         }
@@ -80,7 +80,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 7 && UnityEngine.GUI.Button(new UnityEngine.Rect(3 * insets, 2 * insets2, insets, insets2), "LEVEL 7", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(7);
         }
@@ -88,7 +88,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 8 && UnityEngine.GUI.Button(new UnityEngine.Rect(4 * insets, 2 * insets2, insets, insets2), "LEVEL 8", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(8);
         }
@@ -97,7 +97,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 9 && UnityEngine.GUI.Button(new UnityEngine.Rect(insets, 3 * insets2, insets, insets2), "LEVEL 9", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(9);
         }
@@ -105,7 +105,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 10 && UnityEngine.GUI.Button(new UnityEngine.Rect(2 * insets, 3 * insets2, insets, insets2), "LEVEL 10", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(10);
         }
@@ -113,7 +113,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 11 && UnityEngine.GUI.Button(new UnityEngine.Rect(3 * insets, 3 * insets2, insets, insets2), "LEVEL 11", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(11);
         }
@@ -121,7 +121,7 @@ public class VRBOTONESPANTALLA : UnityEngine.MonoBehaviour
         if (levelReached >= 12 && UnityEngine.GUI.Button(new UnityEngine.Rect(4 * insets, 3 * insets2, insets, insets2), "LEVEL 12", TARGETStyle))
         {
             
-            (((UnityEngine.GUITexture) ((UnityEngine.Component) this    ).GetComponent(typeof(UnityEngine.GUITexture)))).enabled = true;
+            guiTexture.enabled = true;
             
             UnityEngine.Application.LoadLevel(12);
         }

@@ -116,7 +116,7 @@ public class Vision2 : UnityEngine.MonoBehaviour
             
             yield return new UnityEngine.WaitForSeconds (tiempodisparo);
             
-            seguir Enemyscript = ((seguir) enemypadre.GetComponent(typeof(seguir)));
+            seguir Enemyscript = enemypadre.GetComponent<seguir>();
             // stop holds the enemy's seguir script still for the whole burst and is released after
             // the last shot.
             Enemyscript.stop = true;

@@ -18,7 +18,7 @@ public class ahorcar : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        seguir dd = ((seguir) Enemy.GetComponent(typeof(seguir)));
+        seguir dd = Enemy.GetComponent<seguir>();
         // Once the enemy's vida reaches 0, which a choke itself causes, this trigger destroys
         // itself 0.2 s later.
         if(dd.vida == 0)
@@ -46,7 +46,7 @@ public class ahorcar : UnityEngine.MonoBehaviour
             Snake.transform.position = ahorcaposicion.position;
             Snake.transform.rotation = ahorcaposicion.rotation;
             
-            seguir zombie = ((seguir) Enemy.GetComponent(typeof(seguir)));
+            seguir zombie = Enemy.GetComponent<seguir>();
             zombie.ahorcado = true;
             zombie.vida = 0;
         }
@@ -67,7 +67,7 @@ public class ahorcar : UnityEngine.MonoBehaviour
                 Snake.transform.position = ahorcaposicion.position;
                 Snake.transform.rotation = ahorcaposicion.rotation;
                 
-                seguir zombie = ((seguir) Enemy.GetComponent(typeof(seguir)));
+                seguir zombie = Enemy.GetComponent<seguir>();
                 zombie.ahorcado = true;
                 zombie.vida = 0;
             }

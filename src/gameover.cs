@@ -16,12 +16,12 @@ public class gameover : MonoBehaviour {
 	void OnGUI(){
 		
 		if(GUI.Button(new Rect(5,20,140,80),"continue", cartel)){
-			(GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
+			guiTexture.enabled = true;
 			Application.LoadLevel(Application.loadedLevel);
 		}
 		if(GUI.Button(new Rect(5,120,140,80),"exit", cartel)){
 			print("Restart");
-			(GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
+			guiTexture.enabled = true;
 			Application.LoadLevel(0);
 		}
 		

@@ -59,8 +59,8 @@ public class menu : MonoBehaviour {
 		GUI.Box (new Rect (0,0,ancho2,altura2), "Gun Supressor  :" + balaspistola, SOCOMStyle);
 		if (ZoomCamera.primera == false)
 		{
-			(cameratercera.GetComponent(typeof(Camera)) as Camera).enabled = true;
-			(cameraprimera.GetComponent(typeof(Camera)) as Camera).enabled = false;
+			cameratercera.GetComponent<Camera>().enabled = true;
+			cameraprimera.GetComponent<Camera>().enabled = false;
 			moveyostic.enabled = true;
 			punoyostic.enabled = true;
 			rotatetercerayostic.enabled = true;
@@ -68,12 +68,12 @@ public class menu : MonoBehaviour {
 			moveprimerayostic.enabled = false;
 			rotateprimerayostic.enabled = false;
 			CameraRelativeControl.primerapersona = false;
-			(Playerjugador.GetComponent(typeof(FirstPersonControl)) as FirstPersonControl).enabled = false;
+			Playerjugador.GetComponent<FirstPersonControl>().enabled = false;
 		}
 		else
 		{
-			(cameratercera.GetComponent(typeof(Camera)) as Camera).enabled = true;
-			(cameraprimera.GetComponent(typeof(Camera)) as Camera).enabled = false;
+			cameratercera.GetComponent<Camera>().enabled = true;
+			cameraprimera.GetComponent<Camera>().enabled = false;
 			punoyostic.enabled = true;
 			rotatetercerayostic.enabled = true;
 			puntodemira.active = false;
@@ -86,8 +86,8 @@ public class menu : MonoBehaviour {
 		GUI.Box (new Rect (0,0,ancho2,altura2), "AK-47 :" + balasmetralleta, FAMAStyle);
 		if (ZoomCamera.primera == false)
 		{
-			(cameratercera.GetComponent(typeof(Camera)) as Camera).enabled = true;
-			(cameraprimera.GetComponent(typeof(Camera)) as Camera).enabled = false;
+			cameratercera.GetComponent<Camera>().enabled = true;
+			cameraprimera.GetComponent<Camera>().enabled = false;
 			moveyostic.enabled = true;
 			punoyostic.enabled = true;
 			moveprimerayostic.enabled = false;
@@ -95,21 +95,21 @@ public class menu : MonoBehaviour {
 			rotatetercerayostic.enabled = true;
 			rotateprimerayostic.enabled = false;
 			CameraRelativeControl.primerapersona = false;
-			(Playerjugador.GetComponent(typeof(FirstPersonControl)) as FirstPersonControl).enabled = false;
+			Playerjugador.GetComponent<FirstPersonControl>().enabled = false;
 		}
 		else
 		{
 			puntodemira.active = false;
-			(cameratercera.GetComponent(typeof(Camera)) as Camera).enabled = true;
-			(cameraprimera.GetComponent(typeof(Camera)) as Camera).enabled = false;
+			cameratercera.GetComponent<Camera>().enabled = true;
+			cameraprimera.GetComponent<Camera>().enabled = false;
 			CameraRelativeControl.primerapersona = false;
 		}
 		}
 		
 		if(arma == 3)
 		{
-			(cameratercera.GetComponent(typeof(Camera)) as Camera).enabled = false;
-			(cameraprimera.GetComponent(typeof(Camera)) as Camera).enabled = true;
+			cameratercera.GetComponent<Camera>().enabled = false;
+			cameraprimera.GetComponent<Camera>().enabled = true;
 			moveyostic.enabled = false;
 			rotateprimerayostic.enabled = true;
 			rotatetercerayostic.enabled = false;
@@ -117,7 +117,7 @@ public class menu : MonoBehaviour {
 		    punoyostic.enabled = false;
 			puntodemira.active = true;
 			CameraRelativeControl.primerapersona = true;
-			(Playerjugador.GetComponent(typeof(FirstPersonControl)) as FirstPersonControl).enabled = true;
+			Playerjugador.GetComponent<FirstPersonControl>().enabled = true;
 			GUI.Box (new Rect (0,0,ancho2,altura2), nombrestinger + balasstinger, STINGERStyle);
 		}
 		
@@ -129,8 +129,8 @@ public class menu : MonoBehaviour {
 			rotacion = cameraprimera.transform.rotation;
 			rotacion.z = 0;
 			cameraprimera.transform.rotation = rotacion;
-			(cameratercera.GetComponent(typeof(Camera)) as Camera).enabled = true;
-			(cameraprimera.GetComponent(typeof(Camera)) as Camera).enabled = false;
+			cameratercera.GetComponent<Camera>().enabled = true;
+			cameraprimera.GetComponent<Camera>().enabled = false;
 			rotatetercerayostic.enabled = true;
 			moveprimerayostic.enabled = false;
 			moveyostic.enabled = true;
@@ -138,7 +138,7 @@ public class menu : MonoBehaviour {
 			punoyostic.enabled = true;
 			puntodemira.active = false;
 			CameraRelativeControl.primerapersona = false;
-			(Playerjugador.GetComponent(typeof(FirstPersonControl)) as FirstPersonControl).enabled = false;
+			Playerjugador.GetComponent<FirstPersonControl>().enabled = false;
 		}
 		if(ZoomCamera.primera == true && arma != 3)
 		{

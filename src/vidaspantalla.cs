@@ -43,7 +43,7 @@ public class vidaspantalla : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		gui = ( GUITexture )GetComponent( typeof( GUITexture ) );
+		gui = GetComponent<GUITexture>();
 		// On a 1000-pixel-wide screen this gives 300 by 30 pixels.
 		float a = tamanox * Screen.width;
 		// Rect is a struct, so it is copied, changed and assigned back. Setting a field on

@@ -43,7 +43,7 @@ public class vidaspantallaEnemy : MonoBehaviour
 	{
 		// Sizing matches vidaspantalla: both sides are fractions of the screen width, so 1000
 		// pixels gives 300 by 30.
-		gui = ( GUITexture )GetComponent( typeof( GUITexture ) );
+		gui = GetComponent<GUITexture>();
 		float a = tamanox * Screen.width;
 		// Rect is a struct, so the copy has to be written back to take effect.
 		Rect d = gui.pixelInset;
@@ -58,13 +58,13 @@ public class vidaspantallaEnemy : MonoBehaviour
 		Rect temp_4 = r;
 		gui.pixelInset = temp_4;
 		// Starting health is read once here. Later frames scale current health against it.
-		seguir w = ( seguir )Enemy.GetComponent( typeof( seguir ) );
+		seguir w = Enemy.GetComponent<seguir>();
 		VidaOrigen = w.vida;
 	}
 	
 	public virtual void Update()
 	{
-		seguir h = ( seguir )Enemy.GetComponent( typeof( seguir ) );
+		seguir h = Enemy.GetComponent<seguir>();
 		float b = h.vida;
 		// With 3 starting health, 3 gives 20, 2 gives 13.33, shown as 13, and 0 gives 0.
 		float c = b / VidaOrigen * 20;
