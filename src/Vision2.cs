@@ -32,12 +32,10 @@ public class Vision2 : UnityEngine.MonoBehaviour
         
         
         
-        UnityEngine.RaycastHit hit  = new UnityEngine.RaycastHit();
+        UnityEngine.RaycastHit hit;
         
         // Raycast direction is estimated using this
         rayDirection = playerObject.transform.position - transform.position;
-        
-        float tempDis = UnityEngine.Vector3.Distance(transform.position, playerObject.transform.position);// temporary variable 
         
         // if player is inside the enemy view angle then raycast shots
         if(UnityEngine.Vector3.Angle(rayDirection,transform.forward) < fieldOfViewRange)
@@ -121,8 +119,7 @@ public class Vision2 : UnityEngine.MonoBehaviour
             // the last shot.
             Enemyscript.stop = true;
             
-            UnityEngine.Rigidbody clone  = null;
-            clone = ((UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation));
+            UnityEngine.Rigidbody clone = (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation);
             UnityEngine.AudioSource.PlayClipAtPoint(disparosound, transform.position);
             clone.velocity = enemy.transform.TransformDirection(UnityEngine.Vector3.forward * speed);
             
@@ -135,8 +132,7 @@ public class Vision2 : UnityEngine.MonoBehaviour
             
             yield return new UnityEngine.WaitForSeconds (0.2f);
             
-            UnityEngine.Rigidbody clone2  = null;
-            clone2 = ((UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation));
+            UnityEngine.Rigidbody clone2 = (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation);
             UnityEngine.AudioSource.PlayClipAtPoint(disparosound, transform.position);
             clone2.velocity = enemy.transform.TransformDirection(UnityEngine.Vector3.forward * speed);
             if( nolevantar.ei == false )
@@ -146,8 +142,7 @@ public class Vision2 : UnityEngine.MonoBehaviour
             
             yield return new UnityEngine.WaitForSeconds (0.4f);
             
-            UnityEngine.Rigidbody clone3  = null;
-            clone3 = ((UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation));
+            UnityEngine.Rigidbody clone3 = (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation);
             UnityEngine.AudioSource.PlayClipAtPoint(disparosound, transform.position);
             clone3.velocity = enemy.transform.TransformDirection(UnityEngine.Vector3.forward * speed);
             if( nolevantar.ei == false )

@@ -77,7 +77,7 @@ public class ZoomCamera : UnityEngine.MonoBehaviour
                 // Linecast skips layers 8 and 2 (Ignore Raycast); the mask has every bit set
                 // except those two.
                 int layerMask = ~((1 << 8) | (1 << 2));
-                UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
+                UnityEngine.RaycastHit hit;
                 
                 UnityEngine.Vector3 origin = this.origin.position;
                 // The wanted position is the default local position moved along the camera's

@@ -24,7 +24,6 @@ public class apoyarpared : UnityEngine.MonoBehaviour
             // Reset so that an old tap does not count when the button shows again.
             PAREDJoystick.tapCount = 0; 
             PAREDJoystick.gameObject.SetActiveRecursively(false);
-            PAREDJoystick.gameObject.SetActiveRecursively(false);
             CameraRelativeControl.pared = false;
             collider.enabled = false;
         }

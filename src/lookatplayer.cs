@@ -6,7 +6,7 @@ public class lookatplayer : MonoBehaviour {
 	void Update () {
 		if(CameraRelativeControl.stop == false)
 		{
-			transform.LookAt(new Vector3(target.position.x,target.position.y, target.position.z));
+			transform.LookAt(target.position);
 		}
 	}
 }

@@ -115,8 +115,7 @@ public class seguir : MonoBehaviour
 				{
 					enemy.animation.Play( "punch", PlayMode.StopAll );
 					stop = true;
-					Rigidbody clone = null;
-					clone = ( Rigidbody )UnityEngine.Object.Instantiate( projectile, enemy.transform.position, transform.rotation );
+					Rigidbody clone = ( Rigidbody )UnityEngine.Object.Instantiate( projectile, enemy.transform.position, transform.rotation );
 					// The projectile flies along the enemy's forward axis at speed units per
 					// second.
 					clone.velocity = enemy.transform.TransformDirection( Vector3.forward * speed );

@@ -45,20 +45,12 @@ public class vidaspantalla : MonoBehaviour
 	{
 		gui = GetComponent<GUITexture>();
 		// On a 1000-pixel-wide screen this gives 300 by 30 pixels.
-		float a = tamanox * Screen.width;
 		// Rect is a struct, so it is copied, changed and assigned back. Setting a field on
 		// gui.pixelInset directly would not compile.
-		Rect d = gui.pixelInset;
-		float temp_2 = a;
-		d.width = temp_2;
-		Rect temp_1 = d;
-		gui.pixelInset = temp_1;
-		float g = tamanoy * Screen.width;
-		Rect r = gui.pixelInset;
-		float temp_5 = g;
-		r.height = temp_5;
-		Rect temp_4 = r;
-		gui.pixelInset = temp_4;
+		Rect inset = gui.pixelInset;
+		inset.width = tamanox * Screen.width;
+		inset.height = tamanoy * Screen.width;
+		gui.pixelInset = inset;
 	}
 	
 	public virtual void Update()

@@ -44,31 +44,19 @@ public class vidaspantallaEnemy : MonoBehaviour
 		// Sizing matches vidaspantalla: both sides are fractions of the screen width, so 1000
 		// pixels gives 300 by 30.
 		gui = GetComponent<GUITexture>();
-		float a = tamanox * Screen.width;
 		// Rect is a struct, so the copy has to be written back to take effect.
-		Rect d = gui.pixelInset;
-		float temp_2 = a;
-		d.width = temp_2;
-		Rect temp_1 = d;
-		gui.pixelInset = temp_1;
-		float g = tamanoy * Screen.width;
-		Rect r = gui.pixelInset;
-		float temp_5 = g;
-		r.height = temp_5;
-		Rect temp_4 = r;
-		gui.pixelInset = temp_4;
+		Rect inset = gui.pixelInset;
+		inset.width = tamanox * Screen.width;
+		inset.height = tamanoy * Screen.width;
+		gui.pixelInset = inset;
 		// Starting health is read once here. Later frames scale current health against it.
-		seguir w = Enemy.GetComponent<seguir>();
-		VidaOrigen = w.vida;
+		VidaOrigen = Enemy.GetComponent<seguir>().vida;
 	}
 	
 	public virtual void Update()
 	{
-		seguir h = Enemy.GetComponent<seguir>();
-		float b = h.vida;
 		// With 3 starting health, 3 gives 20, 2 gives 13.33, shown as 13, and 0 gives 0.
-		float c = b / VidaOrigen * 20;
-		float x = Mathf.Round( c );
+		float x = Mathf.Round( Enemy.GetComponent<seguir>().vida / VidaOrigen * 20 );
 		// A VidaOrigen of zero makes the ratio infinite or NaN, so no texture is chosen.
 		if ( x == 20 )
 		{
