@@ -170,7 +170,7 @@ if(character.isGrounded)
            rodar=true;
          }
 
-          if(JumpJoystick.tapCount ==1 && moveJoystick.IsFingerDown()==false && rodar==false && stop==false && pared==false && ZoomCamera.primera==false && menu.arma!=3 && nolevantar.ei==false)
+          if(JumpJoystick.tapCount ==1 && moveJoystick.IsFingerDown()==false && rodar==false && stop==false && pared==false && ZoomCamera.primera==false && menu.arma!=3 && nolevantar.agachadodentro==false)
          {
            StartCoroutine(seagacha());
          }

@@ -123,9 +123,9 @@ public class Vision2 : UnityEngine.MonoBehaviour
             UnityEngine.AudioSource.PlayClipAtPoint(disparosound, transform.position);
             clone.velocity = enemy.transform.TransformDirection(UnityEngine.Vector3.forward * speed);
             
-            // nolevantar.ei selects the crouched shooting clip; StopAll cuts off any other clip
+            // nolevantar.agachadodentro selects the crouched shooting clip; StopAll cuts off any other clip
             // playing on enemyhijo.
-            if( nolevantar.ei == false )
+            if( nolevantar.agachadodentro == false )
             {enemyhijo.animation.Play("shoot", UnityEngine.PlayMode.StopAll);}
             else
             {enemyhijo.animation.Play("shootagachado", UnityEngine.PlayMode.StopAll);}
@@ -135,7 +135,7 @@ public class Vision2 : UnityEngine.MonoBehaviour
             UnityEngine.Rigidbody clone2 = (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation);
             UnityEngine.AudioSource.PlayClipAtPoint(disparosound, transform.position);
             clone2.velocity = enemy.transform.TransformDirection(UnityEngine.Vector3.forward * speed);
-            if( nolevantar.ei == false )
+            if( nolevantar.agachadodentro == false )
             {enemyhijo.animation.Play("shoot", UnityEngine.PlayMode.StopAll);}
             else
             {enemyhijo.animation.Play("shootagachado", UnityEngine.PlayMode.StopAll);}
@@ -145,7 +145,7 @@ public class Vision2 : UnityEngine.MonoBehaviour
             UnityEngine.Rigidbody clone3 = (UnityEngine.Rigidbody) UnityEngine.Object.Instantiate(projectile, enemy.transform.position, enemy.transform.rotation);
             UnityEngine.AudioSource.PlayClipAtPoint(disparosound, transform.position);
             clone3.velocity = enemy.transform.TransformDirection(UnityEngine.Vector3.forward * speed);
-            if( nolevantar.ei == false )
+            if( nolevantar.agachadodentro == false )
             {enemyhijo.animation.Play("shoot", UnityEngine.PlayMode.StopAll);}
             else
             {enemyhijo.animation.Play("shootagachado", UnityEngine.PlayMode.StopAll);}

@@ -18,10 +18,10 @@ public class ahorcar : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        seguir dd = Enemy.GetComponent<seguir>();
+        seguir Enemyscript = Enemy.GetComponent<seguir>();
         // Once the enemy's vida reaches 0, which a choke itself causes, this trigger destroys
         // itself 0.2 s later.
-        if(dd.vida == 0)
+        if(Enemyscript.vida == 0)
         {
             UnityEngine.Object.Destroy(gameObject,0.2f);
         }
@@ -46,9 +46,9 @@ public class ahorcar : UnityEngine.MonoBehaviour
             Snake.transform.position = ahorcaposicion.position;
             Snake.transform.rotation = ahorcaposicion.rotation;
             
-            seguir zombie = Enemy.GetComponent<seguir>();
-            zombie.ahorcado = true;
-            zombie.vida = 0;
+            seguir Enemyscript = Enemy.GetComponent<seguir>();
+            Enemyscript.ahorcado = true;
+            Enemyscript.vida = 0;
         }
     }
     
@@ -67,9 +67,9 @@ public class ahorcar : UnityEngine.MonoBehaviour
                 Snake.transform.position = ahorcaposicion.position;
                 Snake.transform.rotation = ahorcaposicion.rotation;
                 
-                seguir zombie = Enemy.GetComponent<seguir>();
-                zombie.ahorcado = true;
-                zombie.vida = 0;
+                seguir Enemyscript = Enemy.GetComponent<seguir>();
+                Enemyscript.ahorcado = true;
+                Enemyscript.vida = 0;
             }
         }
     }

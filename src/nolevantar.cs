@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class nolevantar : MonoBehaviour {
-    public static  bool  ei;
+    public static  bool  agachadodentro;
 	// Use this for initialization
 	void Start () {
 	}
@@ -13,13 +13,13 @@ public class nolevantar : MonoBehaviour {
 	void OnTriggerEnter (Collider other) {
 	if(other.tag == "Player" && CameraRelativeControl.agachado == true)
 	{
-		ei = true;
+		agachadodentro = true;
 	}
 }	
 	void OnTriggerExit (Collider other) {
 	if(other.tag == "Player")
 	{
-		ei = false;
+		agachadodentro = false;
 	}
 }
 }

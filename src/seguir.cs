@@ -60,7 +60,7 @@ public class seguir : MonoBehaviour
 			// at or below zero afterwards.
 			if ( vida <= 0 && !muriendo )
 			{
-				StartCoroutine( muriendofucntion() );
+				StartCoroutine( muriendofunction() );
 				muriendo = true;
 			}
 			if ( atras == true && !stop && !muriendo )
@@ -147,7 +147,7 @@ public class seguir : MonoBehaviour
 		atras = false;
 	}
 	
-	public virtual IEnumerator muriendofucntion()
+	public virtual IEnumerator muriendofunction()
 	{
 		// The rigidbody and vision are removed before the 3-second death pose.
 		stop = true;
