@@ -43,9 +43,4 @@ public class puertaautomatica : MonoBehaviour
 	{
 	}
 	
-	// Constructor
-	public puertaautomatica() : base()
-	{
-	}
-	
 }

@@ -24,9 +24,4 @@ public class quieto : MonoBehaviour
 	{
 	}
 	
-	// Constructor
-	public quieto() : base()
-	{
-	}
-	
 }

@@ -25,9 +25,4 @@ public class targeta1 : MonoBehaviour
 	{
 	}
 	
-	// Constructor
-	public targeta1() : base()
-	{
-	}
-	
 }

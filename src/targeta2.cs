@@ -25,9 +25,4 @@ public class targeta2 : MonoBehaviour
 	{
 	}
 	
-	// Constructor
-	public targeta2() : base()
-	{
-	}
-	
 }

@@ -25,9 +25,4 @@ public class targeta3 : MonoBehaviour
 	{
 	}
 	
-	// Constructor
-	public targeta3() : base()
-	{
-	}
-	
 }
